@@ -20,10 +20,11 @@ public class Moveit : MonoBehaviour
             transform.position = transform.position + (Vector3.left * ms * Time.deltaTime);
         }
 
-        // Past deadZone the object is only logged, never destroyed.
+        // Past deadZone the object is logged and destroyed.
         if(transform.position.x < deadZone)
         {
             Debug.Log("Deleted");
+            Destroy(gameObject);
         }
     }
 }
