@@ -31,12 +31,13 @@ public class Program
         Input.down = null;
         foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
-            var button = GameObject.All.SelectMany(g => g.components).FirstOrDefault(c => c is MonoBehaviour && c.GetType().GetMethod(word) != null);
             if (word == "W")
             {
                 Input.down = KeyCode.W;
+                continue;
             }
-            else if (button == null)
+            var button = GameObject.All.SelectMany(g => g.components).FirstOrDefault(c => c is MonoBehaviour && c.GetType().GetMethod(word) != null);
+            if (button == null)
             {
                 Console.WriteLine("No button " + word);
             }
