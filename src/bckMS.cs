@@ -16,5 +16,10 @@ public class bckMS : MonoBehaviour
     {
         // Moves left at ms units per second, independent of frame rate.
         transform.position = transform.position + (Vector3.left * ms  * Time.deltaTime);
+
+        if(transform.position.x < deadzone)
+        {
+            Destroy(gameObject);
+        }
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Each test loads a scene of the example and drives it as its input does
 public class GameTests
 {
     public GameTests()
