@@ -12,7 +12,7 @@ public class EnableSpawnerOnStart : MonoBehaviour
 	{
 		if (Application.isPlaying == true)
 		{
-			_spawner.SetActive(value:true);
+			_spawner.SetActive(true);
 		}
 	}
 }

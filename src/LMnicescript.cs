@@ -33,7 +33,7 @@ public class LMnicescript : MonoBehaviour
     public void BackMenu()
     {
         // Loads the scene at build index 1, not the active scene.
-        SceneManager.LoadScene(sceneBuildIndex:1);
+        SceneManager.LoadScene(1);
     }
 
     public void GameOver()

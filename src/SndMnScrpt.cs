@@ -16,6 +16,6 @@ public class SndMnScrpt : MonoBehaviour
 
     public void BackMenu()
     {
-        SceneManager.LoadScene(sceneBuildIndex:0);
+        SceneManager.LoadScene(0);
     }
 }
