@@ -39,10 +39,8 @@ public class BckgrndSc : MonoBehaviour
         }
  
 
-        Quaternion _rot = Quaternion.Euler(_rotation.x, _rotation.y, _rotation.z);
-
         // Spawns at the spawning point's x, at y 0 and z 20.
-        Instantiate(bckgr,new Vector3(_spawningPoint.transform.position.x, 0, 20), _rot);
+        Instantiate(bckgr,new Vector3(_spawningPoint.transform.position.x, 0, 20), Quaternion.Euler(_rotation.x, _rotation.y, _rotation.z));
         
     }
 
